@@ -1,0 +1,1 @@
+<%@ Application Inherits="SyriTia.Global" Language="C#" %>

@@ -1,0 +1,6 @@
+namespace SyriTia.admin
+{
+    public class left : System.Web.UI.UserControl
+    {
+    }
+}
