@@ -66,6 +66,7 @@ namespace SyriTia
             rc.MapPageRoute("newsItem", "news/{parm}.htm", "~/news/item.aspx");
             rc.MapPageRoute("contactus", "contactus.htm", "~/about/contactus.aspx");
             rc.MapPageRoute("aboutUs", "aboutus.htm", "~/about/aboutus.aspx");
+            rc.MapPageRoute("productSearch", "product/search.aspx", "~/product/index.aspx");
         }
 
         public static string imgPath = "/upload/product/";
