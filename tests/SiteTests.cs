@@ -69,6 +69,7 @@ public class SiteTests(Site site) : IClassFixture<Site>
         html = browser.Get("/product/index.aspx?c=1&s=2");
         Assert.Contains("电机乙", html);
         Assert.DoesNotContain("电机甲", html);
+        Parallel.For(0, 10, i => Assert.Contains("电机乙", new Browser(site).Get("/product/index.aspx?c=1")));
     }
 
     [Fact]
@@ -171,6 +172,7 @@ public class SiteTests(Site site) : IClassFixture<Site>
         Assert.Single(boxes);
         browser.Post(boxes[0], "on", "btnDel", "删除");
         Assert.Equal("0", site.Sql("Select count(*) From book Where bname='删除测试'"));
+        Assert.Equal(16, Boxes(browser.Post("txtSearch", "", "btnAddClass", "搜索")).Length);
     }
 
     [Fact]
@@ -198,6 +200,7 @@ public class SiteTests(Site site) : IClassFixture<Site>
         browser.Post(boxes[0], "on", "btnDel", "删除");
         Assert.Equal("0", site.Sql("Select count(*) From product Where pname='待删产品'"));
         Assert.False(File.Exists(Path.Combine(site.Root, "upload", "product", "gone.jpg")));
+        Assert.Equal(12, Boxes(browser.Post("txtSearch", "", "btnAddClass", "搜索")).Length);
     }
 
     [Fact]

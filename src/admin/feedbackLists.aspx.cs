@@ -80,6 +80,10 @@ namespace SyriTia.admin
             {
                 ViewState["SchKey"] = PublicClass.DelChar(PublicClass.ToString(txtSearch.Text));
             }
+            else
+            {
+                ViewState["SchKey"] = null;
+            }
             BindData();
         }
         private void BindData()

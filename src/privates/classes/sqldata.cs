@@ -7,14 +7,21 @@ namespace SyriTia.privates.classes
 {
     public class SqlData
     {
-        protected static OleDbConnection conn = new OleDbConnection();
-        protected static OleDbCommand comm = new OleDbCommand();
+        [ThreadStatic]
+        protected static OleDbConnection conn;
+        [ThreadStatic]
+        protected static OleDbCommand comm;
         public SqlData()
         {
         }
 
         private static void openConnection()
         {
+            if (conn == null)
+            {
+                conn = new OleDbConnection();
+                comm = new OleDbCommand();
+            }
             if (conn.State == System.Data.ConnectionState.Closed)
             {
                 string path = ConfigurationManager.AppSettings["Path"];
@@ -107,7 +114,7 @@ namespace SyriTia.privates.classes
             {
                 try
                 {
-                    dr.Close();
+                    if (dr != null) dr.Close();
                     closeConnection();
                 }
                 catch
