@@ -138,12 +138,12 @@ namespace SyriTia.admin
                 lblMsg.Text = "旧密码与新密码相同！";
                 return;
             }
-            string strPublish = null;
+            string strRank = null;
             if (dtRank.Visible && ddlRank.SelectedValue != lblRank.Text)
             {
-                strPublish = string.Format(",rank='{0}'", SqlText(ddlRank.SelectedValue));
+                strRank = string.Format(",rank='{0}'", SqlText(ddlRank.SelectedValue));
             }
-            string strSQL = string.Format("Update admin Set pass='{0}'{1} Where admin='{2}'", newPwd, strPublish, SqlText(admin));
+            string strSQL = string.Format("Update admin Set pass='{0}'{1} Where admin='{2}'", newPwd, strRank, SqlText(admin));
             SqlData.excuteSql(strSQL);
             if (string.IsNullOrEmpty(lblAdmin.Text))
             {
