@@ -39,8 +39,7 @@ namespace SyriTia.admin
         }
         protected void gvFeedback_Sorting(object sender, GridViewSortEventArgs e)
         {
-            string strLstStr = e.SortExpression;
-            if (ViewState["SortOrder"].ToString() == strLstStr)
+            if (ViewState["SortOrder"].ToString() == e.SortExpression)
             {
                 if (ViewState["OrderDire"].ToString() == "Desc")
                     ViewState["OrderDire"] = "ASC";
