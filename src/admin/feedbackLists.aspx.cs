@@ -77,7 +77,7 @@ namespace SyriTia.admin
         {
             if (txtSearch.Text != string.Empty)
             {
-                ViewState["SchKey"] = PublicClass.DelChar(PublicClass.ToString(txtSearch.Text));
+                ViewState["SchKey"] = PublicClass.DelChar(txtSearch.Text);
             }
             else
             {
