@@ -155,7 +155,7 @@ public class SiteTests(Site site) : IClassFixture<Site>
     {
         var browser = Admin();
         browser.Get("/admin/feedbackLists.aspx");
-        Assert.Equal(16, Regex.Matches(browser.Post("txtSearch", "visitor", "btnAddClass", "搜索"), "<td>visitor").Count);
+        Assert.Equal(16, Regex.Matches(browser.Post("txtSearch", "visitor", "btnSearch", "搜索"), "<td>visitor").Count);
         string html = browser.Post("__EVENTTARGET", "gvFeedback", "__EVENTARGUMENT", "Sort$bname");
         Assert.Matches("<td>visitor26</td>(.|\\n)*<td>visitor11</td>", html);
         html = browser.Post("__EVENTTARGET", "gvFeedback", "__EVENTARGUMENT", "Sort$bname");
@@ -168,11 +168,11 @@ public class SiteTests(Site site) : IClassFixture<Site>
     {
         var browser = Admin();
         browser.Get("/admin/feedbackLists.aspx");
-        string[] boxes = Boxes(browser.Post("txtSearch", "删除测试", "btnAddClass", "搜索"));
+        string[] boxes = Boxes(browser.Post("txtSearch", "删除测试", "btnSearch", "搜索"));
         Assert.Single(boxes);
         browser.Post(boxes[0], "on", "btnDel", "删除");
         Assert.Equal("0", site.Sql("Select count(*) From book Where bname='删除测试'"));
-        Assert.Equal(16, Boxes(browser.Post("txtSearch", "", "btnAddClass", "搜索")).Length);
+        Assert.Equal(16, Boxes(browser.Post("txtSearch", "", "btnSearch", "搜索")).Length);
     }
 
     [Fact]
@@ -195,12 +195,12 @@ public class SiteTests(Site site) : IClassFixture<Site>
         string html = browser.Get("/admin/products.aspx");
         Assert.Equal(12, Boxes(html).Length);
         Assert.Contains(Pages(int.Parse(site.Sql("Select count(*) From product")), 12), html);
-        string[] boxes = Boxes(browser.Post("txtSearch", "待删", "btnAddClass", "搜索"));
+        string[] boxes = Boxes(browser.Post("txtSearch", "待删", "btnSearch", "搜索"));
         Assert.Single(boxes);
         browser.Post(boxes[0], "on", "btnDel", "删除");
         Assert.Equal("0", site.Sql("Select count(*) From product Where pname='待删产品'"));
         Assert.False(File.Exists(Path.Combine(site.Root, "upload", "product", "gone.jpg")));
-        Assert.Equal(12, Boxes(browser.Post("txtSearch", "", "btnAddClass", "搜索")).Length);
+        Assert.Equal(12, Boxes(browser.Post("txtSearch", "", "btnSearch", "搜索")).Length);
     }
 
     [Fact]

@@ -2,7 +2,7 @@
 <!DOCTYPE html>
 <html><head><meta charset="utf-8" /><title>留言管理</title><script src="admin.js"></script></head>
 <body><form id="form1" runat="server">
-<p><asp:TextBox ID="txtSearch" runat="server" /> <asp:Button ID="btnAddClass" runat="server" Text="搜索" OnClick="btnSearch_Click" /> <asp:Label ID="lblErr" runat="server" ForeColor="Red" /></p>
+<p><asp:TextBox ID="txtSearch" runat="server" /> <asp:Button ID="btnSearch" runat="server" Text="搜索" OnClick="btnSearch_Click" /> <asp:Label ID="lblErr" runat="server" ForeColor="Red" /></p>
 <asp:GridView ID="gvFeedback" runat="server" AutoGenerateColumns="false" AllowSorting="true" OnSorting="gvFeedback_Sorting" OnRowDataBound="gvFeedback_OnRowDataBound" EmptyDataText="暂无留言">
 <Columns>
 <asp:TemplateField><ItemTemplate><asp:CheckBox ID="chkbSelect" runat="server" /></ItemTemplate></asp:TemplateField>

@@ -26,7 +26,7 @@ namespace SyriTia.admin
         protected HyperLink lnklast;
         protected DropDownList ddlPage;
         protected TextBox txtSearch;
-        protected Button btnAddClass;
+        protected Button btnSearch;
         protected Label lblErr;
         protected void Page_Load(object sender, EventArgs e)
         {
